@@ -14,7 +14,7 @@ namespace UnityEngine
 		public static bool quit;
 		internal static double now;
 		internal static int frame;
-		internal static List<GameObject> objects = new List<GameObject>();
+		public static List<GameObject> objects = new List<GameObject>();
 		internal static List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>>();
 		internal static List<Timer> timers = new List<Timer>();
 		internal static int pendingLevel = -1;

@@ -38,7 +38,7 @@ namespace UnityEngine
 		public int layer;
 		public bool activeSelf = true;
 		public Transform transform;
-		internal List<Component> components = new List<Component>();
+		public List<Component> components = new List<Component>();
 
 		public GameObject(string name)
 		{
