@@ -20,7 +20,7 @@ public class EnemyScriptActiveDeactive : MonoBehaviour {
 	public virtual void Update () {
 		// Either nearness or a death animation hands control to the attack AI; otherwise patrol
 		// resumes, and this is re-evaluated every frame.
-		if (Vector3.Distance(enemy.position, player.position) < StaticEnemyAI.enemyActivationDistance || animation.IsPlaying("Daying_on_belt") || animation.IsPlaying("Daying_on_back") || animation.IsPlaying("MG_Die_on_back") || animation.IsPlaying("MG_Die_on_back")) {
+		if (Vector3.Distance(enemy.position, player.position) < StaticEnemyAI.enemyActivationDistance || animation.IsPlaying("Daying_on_belt") || animation.IsPlaying("Daying_on_back") || animation.IsPlaying("MG_Die_on_back") || animation.IsPlaying("MG_Die_on_belt")) {
 			patrolScript.enabled = false;
 			AIscript.enabled = true;
 		}

@@ -26,7 +26,7 @@ public class EnemyScriptActiveDeactive1 : MonoBehaviour {
 		print(dis);				
 		// Within attackDistance (20 by default), or while a death clip plays, patrol is turned off
 		// and the attack AI on; nothing switches it back.
-		if(Vector3.Distance(enemy.position , player.position) <= attackDistance|| animation.IsPlaying("Daying_on_belt") ||animation.IsPlaying("Daying_on_back")||animation.IsPlaying("MG_Die_on_back")||animation.IsPlaying("MG_Die_on_back")){
+		if(Vector3.Distance(enemy.position , player.position) <= attackDistance|| animation.IsPlaying("Daying_on_belt") ||animation.IsPlaying("Daying_on_back")||animation.IsPlaying("MG_Die_on_back")||animation.IsPlaying("MG_Die_on_belt")){
 			patrolScript.enabled = false;
 		 	AIscript.enabled = true;
 		}

@@ -1076,7 +1076,7 @@ public class PlayerFire : MonoBehaviour
 				PlayAudioClip(enemyDie2, hit.point, 1.0f, 25);
 				
 				hit.collider.gameObject.animation["Daying_on_belt"].layer = 4;
-				hit.collider.animation["Daying_on_back"].speed = 0.4f;
+				hit.collider.animation["Daying_on_belt"].speed = 0.4f;
 				hit.collider.gameObject.animation.Play("Daying_on_belt");
 				
 				hit.collider.rigidbody.constraints = RigidbodyConstraints.FreezeAll;

@@ -35,7 +35,7 @@ public class gameover4 : MonoBehaviour {
 	public virtual void OnGUI () {
 		if(enemiesDied == true){
 			// Saved again on every OnGUI call while the end screen is visible.
-			PlayerPrefs.SetString("level4cleared","true");
+			PlayerPrefs.SetString("level5cleared","true");
 			PlayerPrefs.Save();
 			GUI.DrawTexture(new Rect(Screen.width*0.15f,Screen.height*0.05f,Screen.width*0.3f,Screen.height*0.9f),NextLevelTexture);
 			// Styles 1 to 3 are read, so the skin needs at least four custom styles; at 1920x1080

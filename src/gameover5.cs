@@ -37,7 +37,7 @@ public class gameover5 : MonoBehaviour {
 		if(enemiesDied == true){
 			// Written and saved on each OnGUI call, several times per frame, while the screen is
 			// up.
-			PlayerPrefs.SetString("level4cleared","true");
+			PlayerPrefs.SetString("level6cleared","true");
 			PlayerPrefs.Save();
 			GUI.DrawTexture(new Rect(Screen.width*0.15f,Screen.height*0.05f,Screen.width*0.3f,Screen.height*0.9f),NextLevelTexture);
 			// This screen reads styles 0 to 2, so the skin needs at least three custom styles.

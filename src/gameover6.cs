@@ -37,7 +37,7 @@ public class gameover6 : MonoBehaviour {
 		if(enemiesDied == true){
 
 			// Saved on every OnGUI call for as long as the end screen shows.
-			PlayerPrefs.SetString("level4cleared","true");
+			PlayerPrefs.SetString("level7cleared","true");
 			PlayerPrefs.Save();
 			GUI.DrawTexture(new Rect(Screen.width*0.15f,Screen.height*0.05f,Screen.width*0.3f,Screen.height*0.9f),NextLevelTexture);
 			// Styles 0 to 2 are read here, so three custom styles are enough; at 1280x720 each
