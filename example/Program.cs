@@ -9,39 +9,43 @@ public static class Program {
 		Engine.BuildScene = Scenes.Build;
 		Engine.Load(0);
 		string line;
-		while (!Engine.quit && (line = Console.ReadLine()) != null) {
-			string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			float a, b, s = 0;
-			KeyCode key;
-			if (w.Length >= 3 && w[0] == "click" && Number(w[1], out a) && Number(w[2], out b) && (w.Length == 3 || Number(w[3], out s))) {
-				Input.mousePosition = new Vector3(a, Screen.height - b, 0);
-				Input.mouseHeld = true;
-				Run(s);
-				Input.mouseHeld = false;
-				Run(0);
-			}
-			else if (w.Length >= 2 && w[0] == "key" && Enum.TryParse(w[1], out key) && (w.Length == 2 || Number(w[2], out s))) {
-				Input.keys.Add(key);
-				Run(s);
-				Input.keys.Remove(key);
-				Run(0);
-			}
-			else if (w.Length == 2 && w[0] == "wait" && Number(w[1], out s))
-				Run(s);
-			else if (w.Length == 2 && w[0] == "turn" && Number(w[1], out a)) {
-				GameObject player = GameObject.Find("Player");
-				if (player == null) { Console.WriteLine("no active player to turn"); continue; }
-				Vector3 angles = player.transform.eulerAngles;
-				angles.y += a;
-				player.transform.eulerAngles = angles;
-			}
-			else if (w.Length == 2 && w[0] == "load" && Number(w[1], out a))
-				Engine.Load((int)a);
-			else if (w.Length == 1 && w[0] == "show")
-				Show();
-			else
-				Console.WriteLine("usage: click X Y [S] | key NAME [S] | wait S | turn DEGREES | load N | show");
+		while (!Engine.quit && (line = Console.ReadLine()) != null)
+			Command(line);
+	}
+
+	// Carries out one command line.
+	public static void Command(string line) {
+		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		float a, b, s = 0;
+		KeyCode key;
+		if (w.Length >= 3 && w[0] == "click" && Number(w[1], out a) && Number(w[2], out b) && (w.Length == 3 || Number(w[3], out s))) {
+			Input.mousePosition = new Vector3(a, Screen.height - b, 0);
+			Input.mouseHeld = true;
+			Run(s);
+			Input.mouseHeld = false;
+			Run(0);
 		}
+		else if (w.Length >= 2 && w[0] == "key" && Enum.TryParse(w[1], out key) && (w.Length == 2 || Number(w[2], out s))) {
+			Input.keys.Add(key);
+			Run(s);
+			Input.keys.Remove(key);
+			Run(0);
+		}
+		else if (w.Length == 2 && w[0] == "wait" && Number(w[1], out s))
+			Run(s);
+		else if (w.Length == 2 && w[0] == "turn" && Number(w[1], out a)) {
+			GameObject player = GameObject.Find("Player");
+			if (player == null) { Console.WriteLine("no active player to turn"); return; }
+			Vector3 angles = player.transform.eulerAngles;
+			angles.y += a;
+			player.transform.eulerAngles = angles;
+		}
+		else if (w.Length == 2 && w[0] == "load" && Number(w[1], out a))
+			Engine.Load((int)a);
+		else if (w.Length == 1 && w[0] == "show")
+			Show();
+		else
+			Console.WriteLine("usage: click X Y [S] | key NAME [S] | wait S | turn DEGREES | load N | show");
 	}
 
 	static bool Number(string text, out float value) { return float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value); }
