@@ -56,10 +56,17 @@ public static class Program {
 			Engine.Frame();
 	}
 
+	// A component's type, "off" when disabled, and an animation's playing clips.
+	static string Describe(Component c) {
+		if (c is Animation)
+			return "Animation(" + string.Join(" ", ((Animation)c).Cast<AnimationState>().Where(s => ((Animation)c).IsPlaying(s.name)).Select(s => s.name)) + ")";
+		return c.GetType().Name + ((c is Behaviour && !((Behaviour)c).enabled) || (c is Collider && !((Collider)c).enabled) ? " off" : "");
+	}
+
 	static void Show() {
 		Console.WriteLine("scene " + Application.loadedLevel + ", time " + Time.time.ToString("0.00", CultureInfo.InvariantCulture) + ", volume " + AudioListener.volume);
 		foreach (GameObject o in Engine.objects.Where(o => o.activeInHierarchy))
-			Console.WriteLine("  " + o.name + " " + o.transform.position + " [" + string.Join(", ", o.components.Skip(1).Select(c => c.GetType().Name + (c is Behaviour && !((Behaviour)c).enabled ? " off" : ""))) + "]");
+			Console.WriteLine("  " + o.name + " " + o.transform.position + " [" + string.Join(", ", o.components.Skip(1).Select(Describe)) + "]");
 		foreach (string d in GUI.drawn)
 			Console.WriteLine("  gui " + d);
 	}

@@ -49,7 +49,8 @@ public static class Scenes {
 		preview.RifleEnemy = Obj("RifleEnemy", null, 0);
 	}
 
-	// The player at the origin facing +z; the enemies ahead of it, sniper first; the targets at other bearings.
+	// The player at the origin facing +z; the enemies ahead of it, sniper first, two more snipers at 20 and -20
+	// degrees; the targets at 40, 80, ... 320 degrees.
 	public static void Battle(int scene) {
 		GameObject prefabs = Obj("Prefabs", null, 0);
 		prefabs.SetActive(false);
@@ -105,9 +106,47 @@ public static class Scenes {
 		fire.explosionSound = Sound("explosion");
 
 		GameObject enemies = Obj("Enemies", null, 0);
-		GameObject sniper = Enemy("Sniper", "SniperEnemy", enemies, 20);
+		Sniper("Sniper", enemies, fire, prefabs, 0, 20, 0);
+		Sniper("ReadySniper", enemies, fire, prefabs, 20, 35, 0);
+		Sniper("PointingSniper", enemies, fire, prefabs, -20, 22, 40);
+
+		GameObject gunEnemy = Enemy("MachineGunEnemy", "StaticEnemyGun", enemies, 25, "MG_Die_on_back", "MG_Die_on_belt");
+		EnemyScriptActiveDeactive1 gunSwitch = gunEnemy.AddComponent<EnemyScriptActiveDeactive1>();
+		gunSwitch.patrolScript = gunEnemy.AddComponent<PatrolBehavior2>();
+		gunSwitch.AIscript = gunEnemy.AddComponent<StaticEnemyAI>();
+		gunSwitch.player = player.transform;
+		gunSwitch.enemy = gunEnemy.transform;
+
+		GameObject rifleEnemy = Enemy("RifleEnemy", "StaticEnemyRifle", enemies, 28, "Daying_on_back", "Daying_on_belt");
+		EnemyScriptActiveDeactive rifleSwitch = rifleEnemy.AddComponent<EnemyScriptActiveDeactive>();
+		rifleSwitch.patrolScript = rifleEnemy.AddComponent<PatrolBehavior>();
+		rifleSwitch.AIscript = rifleEnemy.AddComponent<StaticEnemyAI>();
+		rifleSwitch.player = player.transform;
+		rifleSwitch.enemy = rifleEnemy.transform;
+
+		string[] targets = { "Metal", "TankBody", "Concrete", "Building", "Dirt", "water", "oiltank", "Health" };
+		for (int i = 0; i < targets.Length; i++) {
+			GameObject target = Place(Obj(targets[i], null, 0), (i + 1) * 40, 10);
+			target.tag = targets[i];
+			target.AddComponent<Collider>();
+		}
+
+		GameObject mplayers = player;
+		if (scene == 2) mplayers = LevelOne(player, enemies);
+		dynamic levelEnd = Obj("LevelEnd", null, 0).AddComponent(levelEnds[scene - 2]);
+		levelEnd.Enemies = enemies;
+		levelEnd.mplayers = mplayers;
+		levelEnd.guiskins = Skin(4);
+		levelEnd.NextLevelTexture = Tex("NextLevel");
+		levelEnd.buttonClick = Sound("buttonClick");
+	}
+
+	// A sniper at a bearing and distance from the player: the first attacks, the others stand beyond the
+	// activation range, fire-ready, or within their sniperOutRange, pointing their guns.
+	static void Sniper(string name, GameObject enemies, PlayerFire fire, GameObject prefabs, float bearing, float distance, float outRange) {
+		GameObject sniper = Place(Enemy(name, "SniperEnemy", enemies, 0), bearing, distance);
 		sniper.AddComponent<AudioSource>();
-		GameObject model = Clips(Obj("model", sniper, 20), "walk", 1f, "run", 1f, "pointing_gun", 1f, "fire_standing", 1f, "fire_walking", 1f, "fire_running", 1f, "fire_sitting", 1f,
+		GameObject model = Clips(Place(Obj("model", sniper, 0), bearing, distance), "walk", 1f, "run", 1f, "pointing_gun", 1f, "fire_standing", 1f, "fire_walking", 1f, "fire_running", 1f, "fire_sitting", 1f,
 			"stand_to_squat", 1f, "squat_to_stand", 1f, "Daying_on_back", 3f, "Daying_on_belt", 3f, "idle", 1f, "attack", 1f, "fire_ready", 1f);
 		SniperEnemyAI ai = sniper.AddComponent<SniperEnemyAI>();
 		ai.walkAnim = Clip("walk");
@@ -126,48 +165,17 @@ public static class Scenes {
 		ai.fireReadyAnim = Clip("fire_ready");
 		ai.model = model.transform;
 		ai.enemyForDist = sniper.transform;
-		ai.playerForDist = player.transform;
+		ai.playerForDist = fire.transform;
 		ai.attackDist = 25;
+		ai.sniperOutRange = outRange;
 		ai.damageGO = fire.damageGO;
 		ai.bullet = Obj("Bullet", prefabs, 0).transform;
 		ai.bullet.gameObject.AddComponent<Rigidbody>();
-		ai.bulletPosition = Obj("BulletPosition", sniper, 20).transform;
-		ai.flamePos = Obj("FlamePosition", sniper, 20).transform;
+		ai.bulletPosition = Place(Obj("BulletPosition", sniper, 0), bearing, distance).transform;
+		ai.flamePos = Place(Obj("FlamePosition", sniper, 0), bearing, distance).transform;
 		ai.flame = Obj("MuzzleFlash", prefabs, 0);
 		ai.zombieAttack1 = Sound("sniperAttack");
 		ai.playerHit1 = Sound("playerHit");
-
-		GameObject gunEnemy = Enemy("MachineGunEnemy", "StaticEnemyGun", enemies, 25, "MG_Die_on_back", "MG_Die_on_belt");
-		EnemyScriptActiveDeactive1 gunSwitch = gunEnemy.AddComponent<EnemyScriptActiveDeactive1>();
-		gunSwitch.patrolScript = gunEnemy.AddComponent<PatrolBehavior2>();
-		gunSwitch.AIscript = gunEnemy.AddComponent<StaticEnemyAI>();
-		gunSwitch.player = player.transform;
-		gunSwitch.enemy = gunEnemy.transform;
-
-		GameObject rifleEnemy = Enemy("RifleEnemy", "StaticEnemyRifle", enemies, 28, "Daying_on_back", "Daying_on_belt");
-		EnemyScriptActiveDeactive rifleSwitch = rifleEnemy.AddComponent<EnemyScriptActiveDeactive>();
-		rifleSwitch.patrolScript = rifleEnemy.AddComponent<PatrolBehavior>();
-		rifleSwitch.AIscript = rifleEnemy.AddComponent<StaticEnemyAI>();
-		rifleSwitch.player = player.transform;
-		rifleSwitch.enemy = rifleEnemy.transform;
-
-		string[] targets = { "Metal", "TankBody", "Concrete", "Building", "Dirt", "water", "oiltank", "Health" };
-		for (int i = 0; i < targets.Length; i++) {
-			double bearing = (i + 1) * 40 * Math.PI / 180;
-			GameObject target = Obj(targets[i], null, 10 * (float)Math.Cos(bearing));
-			target.transform.position.x = 10 * (float)Math.Sin(bearing);
-			target.tag = targets[i];
-			target.AddComponent<Collider>();
-		}
-
-		GameObject mplayers = player;
-		if (scene == 2) mplayers = LevelOne(player, enemies);
-		dynamic levelEnd = Obj("LevelEnd", null, 0).AddComponent(levelEnds[scene - 2]);
-		levelEnd.Enemies = enemies;
-		levelEnd.mplayers = mplayers;
-		levelEnd.guiskins = Skin(4);
-		levelEnd.NextLevelTexture = Tex("NextLevel");
-		levelEnd.buttonClick = Sound("buttonClick");
 	}
 
 	// Level 1's intro and flow: the player and the army come after the intro; shooting the vehicle enemies
@@ -223,6 +231,12 @@ public static class Scenes {
 		GameObject o = new GameObject(name);
 		o.transform.parent = parent == null ? null : parent.transform;
 		o.transform.position.z = z;
+		return o;
+	}
+
+	// Puts the object at a bearing in degrees and a distance from the origin.
+	static GameObject Place(GameObject o, float bearing, float distance) {
+		o.transform.position = new Vector3(distance * (float)Math.Sin(bearing * Math.PI / 180), 0, distance * (float)Math.Cos(bearing * Math.PI / 180));
 		return o;
 	}
 

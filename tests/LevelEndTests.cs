@@ -45,8 +45,8 @@ public class LevelEndTests : Game {
 	[Fact]
 	public void NoEndScreenWhileMplayersIsHiddenOrAnEnemyIsLeft() {
 		Do("load 3", "wait 0.1");
-		Find("Sniper").SetActive(false);
-		Find("MachineGunEnemy").SetActive(false);
+		foreach (string name in new[] { "Sniper", "ReadySniper", "PointingSniper", "MachineGunEnemy" })
+			Find(name).SetActive(false);
 		Do("wait 0.1");
 		Assert.DoesNotContain(GUI.drawn, d => d.StartsWith("texture NextLevel"));
 		Find("RifleEnemy").SetActive(false);

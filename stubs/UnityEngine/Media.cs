@@ -18,6 +18,7 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
+		public string name;
 		public int layer;
 		public float speed = 1;
 		public WrapMode wrapMode;
@@ -26,11 +27,13 @@ namespace UnityEngine
 		internal double start;
 	}
 
-	public class Animation : Component
+	public class Animation : Component, System.Collections.IEnumerable
 	{
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 
-		public void AddClip(AnimationClip clip, string newName) { states[newName] = new AnimationState { clip = clip }; }
+		public void AddClip(AnimationClip clip, string newName) { states[newName] = new AnimationState { name = newName, clip = clip }; }
+
+		public System.Collections.IEnumerator GetEnumerator() { return states.Values.GetEnumerator(); }
 
 		public AnimationState this[string name] { get { AnimationState s; return states.TryGetValue(name, out s) ? s : null; } }
 
