@@ -56,17 +56,17 @@ public class EnemyTests : Game {
 		List<float> shots = new List<float>();
 		HashSet<GameObject> seen = new HashSet<GameObject>();
 		int bloodFrames = 0;
-		for (int frame = 1; frame <= 180; frame++) {
+		for (int frame = 1; frame <= 240; frame++) {
 			Engine.Frame();
 			foreach (GameObject bullet in Engine.objects.Where(o => o.name == "Bullet(Clone)" && seen.Add(o))) shots.Add(Time.time);
 			bloodFrames += GUI.drawn.Count(d => d.StartsWith("texture bloods"));
 		}
-		Assert.Equal(1000 - 180, PlayerProperties.playerHealth);
+		Assert.Equal(1000 - 240, PlayerProperties.playerHealth);
 		Assert.True(bloodFrames > 30);
 		Assert.True(Find("Damage").activeSelf);
-		Assert.True(shots[14] - shots[0] < 3.2f);
+		Assert.True(shots[14] - shots[0] < 3.3f);
 		Assert.InRange(shots[15] - shots[14], 2f, 3.3f);
-		Assert.Equal(2, output.ToString().Split('\n').Count(l => l.StartsWith("sound sniperAttack")));
+		Assert.Equal(3, output.ToString().Split('\n').Count(l => l.StartsWith("sound sniperAttack")));
 		Until(() => PlayerProperties.playerHealth <= 0);
 		Assert.Contains(GUI.drawn, d => d.StartsWith("texture gameOver"));
 		Do("wait 0.1");

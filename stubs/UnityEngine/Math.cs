@@ -25,7 +25,6 @@ namespace UnityEngine
 
 	public struct Vector2
 	{
-		public float x, y;
 	}
 
 	public struct Color

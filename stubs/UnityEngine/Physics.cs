@@ -57,7 +57,7 @@ namespace UnityEngine
 	}
 
 	[Flags]
-	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionZ = 8, FreezeRotation = 112, FreezeAll = 126 }
+	public enum RigidbodyConstraints { FreezePositionX = 2, FreezePositionZ = 8, FreezeRotation = 112, FreezeAll = 126 }
 
 	public class Rigidbody : Component
 	{
