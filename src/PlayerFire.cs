@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
 
 [System.Serializable]
 [RequireComponent(typeof(CharacterController))]
@@ -97,6 +98,8 @@ public class PlayerFire : MonoBehaviour
 
 	public int enemyPower = 2;
 
+	private Dictionary<Collider, int> enemyPowers = new Dictionary<Collider, int>();
+
 	public int playerGunBurst = 30;
 	
 	public int DplayerGunBurst = 8;
@@ -107,7 +110,7 @@ public class PlayerFire : MonoBehaviour
 	
 	public int DtimeReload;
 	
-	public int DFireTime;
+	public float DFireTime;
 	
 	public int countReload = 90;
 	
@@ -570,9 +573,10 @@ public class PlayerFire : MonoBehaviour
 		
 		if(GUI.Button(new Rect(SW*0.81f,SH*0.55f,SH*0.3f,SH*0.1f),"", guiSkin.customStyles[1]))
 		{
-			// Pausing sets the volume to 0, so resuming has to restore it here. The click sound
-			// also depends on the stored setting.
-			AudioListener.volume = 1f;
+			// Pausing sets the volume to 0, so resuming restores it here when the stored setting
+			// has sound on. The click sound also depends on that setting.
+			if(PlayerPrefs.GetString("SoundOn")=="True")
+				AudioListener.volume = 1f;
 			if(PlayerPrefs.GetString("SoundOn")=="True")
 				audio.PlayOneShot(buttonClick,2);
 			isPause = false;
@@ -582,7 +586,8 @@ public class PlayerFire : MonoBehaviour
 		
 		if(GUI.Button(new Rect(SW*0.71f,SH*0.65f,SH*0.3f,SH*0.1f),"", guiSkin.customStyles[2]))
 		{
-			AudioListener.volume = 1f;
+			if(PlayerPrefs.GetString("SoundOn")=="True")
+				AudioListener.volume = 1f;
 			if(PlayerPrefs.GetString("SoundOn")=="True")
 				audio.PlayOneShot(buttonClick,2);
 			StartCoroutine(Load());
@@ -697,14 +702,13 @@ public class PlayerFire : MonoBehaviour
 			
 			if(SelWeapon==WEAPON_RL)
 				if(counterRL <=0 && Time.time > DFireTime) {
-					// DFireTime is stored as a whole number. At Time.time 12.7, 12.7 + 1 becomes
-					// 13, so the next rocket or empty click is allowed after only 0.3 s.
-					DFireTime = (int)(Time.time + 1);
+					// The next rocket or empty click is allowed one second later.
+					DFireTime = Time.time + 1;
 					if(PlayerPrefs.GetString("SoundOn")=="True")
 						AudioSource.PlayClipAtPoint(EmptyBurstSound, transform.position);
 				}
 				else if(Time.time > DFireTime)
-					{DFireTime = (int)(Time.time + 1);
+					{DFireTime = Time.time + 1;
 					StartCoroutine(CameraJerk());}
 			
 			if(!istexFire)
@@ -785,8 +789,7 @@ public class PlayerFire : MonoBehaviour
 
 		if(SelWeapon == WEAPON_TT)
 		{
-			// Truncated the same way: at 12.7, 12.7 + 0.5 becomes 13.
-			DFireTime = (int)(Time.time + 0.5f);
+			DFireTime = Time.time + 0.5f;
 			if(DplayerGunBurst > 0)
 			{
 				
@@ -1045,9 +1048,12 @@ public class PlayerFire : MonoBehaviour
 		damageGO.SetActive(false);
 		GameObject effect = (GameObject)Instantiate (bloodEffect, hit.point, transform.rotation);
 		Destroy (effect, 0.5f);
-		// enemyPower is one counter shared by every enemy. Any two body hits kill, even on
-		// different enemies, and it resets to 2 after each kill.
+		// Each enemy's hits left are kept in enemyPowers, so an enemy dies on its own second
+		// body hit, whatever else was hit in between.
+		if(!enemyPowers.TryGetValue(hit.collider, out enemyPower))
+			enemyPower = 2;
 		enemyPower--;
+		enemyPowers[hit.collider] = enemyPower;
 		if (enemyPower == 0) {
 			// The collider is turned off first, so more shots during the death animation cannot
 			// hit the same body.
@@ -1095,7 +1101,10 @@ public class PlayerFire : MonoBehaviour
 	{
 		GameObject effect = (GameObject)Instantiate (bloodEffect, hit.point, transform.rotation);
 		Destroy (effect, 0.5f);
+		if(!enemyPowers.TryGetValue(hit.collider, out enemyPower))
+			enemyPower = 2;
 		enemyPower--;
+		enemyPowers[hit.collider] = enemyPower;
 		if (enemyPower == 0) {
 			hit.collider.enabled = false;
 			
@@ -1149,7 +1158,10 @@ public class PlayerFire : MonoBehaviour
 		damageGO.SetActive(false);
 		GameObject effect = (GameObject)Instantiate (bloodEffect, hit.point, transform.rotation);
 		Destroy (effect, 0.5f);
+		if(!enemyPowers.TryGetValue(hit.collider, out enemyPower))
+			enemyPower = 2;
 		enemyPower--;
+		enemyPowers[hit.collider] = enemyPower;
 		if (enemyPower == 0) {
 			hit.collider.enabled = false;
 			audio.PlayOneShot(enemyDie1,2);
@@ -1175,7 +1187,10 @@ public class PlayerFire : MonoBehaviour
 		
 		GameObject effect = (GameObject)Instantiate (bloodEffect, hit.point, transform.rotation);
 		Destroy (effect, 0.5f);
+		if(!enemyPowers.TryGetValue(hit.collider, out enemyPower))
+			enemyPower = 2;
 		enemyPower--;
+		enemyPowers[hit.collider] = enemyPower;
 		if (enemyPower == 0) {
 			hit.collider.enabled = false;
 			audio.PlayOneShot(enemyDie1,2);

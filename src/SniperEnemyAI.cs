@@ -168,7 +168,7 @@ public class SniperEnemyAI : MonoBehaviour
 		else if (Vector3.Distance (playerForDist.position, enemyForDist.position) <= enemyActivationDistance && Vector3.Distance (playerForDist.position, enemyForDist.position) > sniperOutRange) {
 			
 			if (!transform.Find ("model").animation.IsPlaying (dyingOnBackAnim.name)
-			    || !transform.Find ("model").animation.IsPlaying (dyingOnBeltAnim.name)) {
+			    && !transform.Find ("model").animation.IsPlaying (dyingOnBeltAnim.name)) {
 					
 				// Leaves Y position free so gravity still acts while the enemy cannot slide or
 				// spin.
@@ -178,7 +178,7 @@ public class SniperEnemyAI : MonoBehaviour
 					
 			}
 			
-			if (transform.Find ("model").animation.IsPlaying (dyingOnBeltAnim.name)
+			if (transform.Find ("model").animation.IsPlaying (dyingOnBackAnim.name)
 			    || transform.Find ("model").animation.IsPlaying (dyingOnBeltAnim.name)) {
 					
 				rigidbody.constraints = RigidbodyConstraints.FreezeAll;
@@ -202,7 +202,7 @@ public class SniperEnemyAI : MonoBehaviour
 				localSpeed = 0;
 					
 				if (!model.animation.IsPlaying ("Daying_on_belt")
-				    || !model.animation.IsPlaying ("Daying_on_back"))
+				    && !model.animation.IsPlaying ("Daying_on_back"))
 					Attack ();
 					
 				rigidbody.constraints =	RigidbodyConstraints.FreezeRotation

@@ -75,7 +75,7 @@ public class EnemyTests : Game {
 	}
 
 	[Fact]
-	public void SniperPointsWithinOutRangeStandsReadyBeyondActivationAndFreezesWhilePaused() {
+	public void SniperPointsWithinOutRangeStandsReadyBeyondActivationFreezesWhilePausedAndHoldsFireWhileDying() {
 		Do("load 3");
 		Animation model = Find("model").animation;
 		SniperEnemyAI sniper = Find("Sniper").GetComponent<SniperEnemyAI>();
@@ -91,6 +91,10 @@ public class EnemyTests : Game {
 		Do("key Escape", "wait 0.5");
 		Assert.False(model.isPlaying);
 		Assert.Equal(RigidbodyConstraints.FreezeAll, sniper.rigidbody.constraints);
+		Assert.Equal(1000, PlayerProperties.playerHealth);
+		Do("click 1144 432", "load 3");
+		Find("model").animation.Play("Daying_on_back");
+		Do("wait 0.5");
 		Assert.Equal(1000, PlayerProperties.playerHealth);
 	}
 

@@ -78,14 +78,16 @@ public class PlayerFireTests : Game {
 	}
 
 	[Fact]
-	public void TwoHitsKillAcrossEnemiesAsTheCountIsShared() {
+	public void EachEnemyDiesOnItsOwnSecondHit() {
 		Do("load 3", "wait 0.1", "click 104 236");
 		fire = Find("Player").GetComponent<PlayerFire>();
 		Until(() => fire.DplayerGunBurst == 7, fire: true);
 		Place("Sniper", 50, 0);
 		Until(() => fire.DplayerGunBurst == 6, fire: true);
-		Assert.False(Find("MachineGunEnemy").GetComponent<CapsuleCollider>().enabled);
-		Assert.True(Find("Sniper").GetComponent<CapsuleCollider>().enabled);
+		Assert.True(Find("MachineGunEnemy").GetComponent<CapsuleCollider>().enabled);
+		Place("Sniper", 0, 20);
+		Until(() => fire.DplayerGunBurst == 5, fire: true);
+		Assert.False(GameObject.Find("Sniper"));
 	}
 
 	[Theory]
@@ -152,6 +154,10 @@ public class PlayerFireTests : Game {
 		Assert.False(PlayerFire.isPause);
 		Assert.Equal(1, AudioListener.volume);
 		Assert.Equal(0, Application.loadedLevel);
+		PlayerPrefs.SetString("SoundOn", "False");
+		Do("load 3", "wait 0.1", "click 64 67", "click 1144 432");
+		Assert.False(PlayerFire.isPause);
+		Assert.Equal(0, AudioListener.volume);
 	}
 
 	[Fact]
