@@ -687,7 +687,6 @@ public class PlayerFire : MonoBehaviour
 						if(SPlayerProperties.GunTT.animation.isPlaying == false){
 				// The player is moved to Ignore Raycast before the shot, so the centre-screen ray
 				// in checkHit does not hit the player's own collider.
-				this.gameObject.layer = 1;
 					this.gameObject.layer = LayerMask.NameToLayer ("Ignore Raycast");
 					StartCoroutine(CameraJerk());}
 				
@@ -696,7 +695,6 @@ public class PlayerFire : MonoBehaviour
 						if(countReload >= 0)
 							if(playerGunBurst > 0)
 								if(SPlayerProperties.GunMachine.animation.isPlaying == false){
-				this.gameObject.layer = 1;
 					this.gameObject.layer = LayerMask.NameToLayer ("Ignore Raycast");
 					StartCoroutine(CameraJerk());}
 			
@@ -813,7 +811,6 @@ public class PlayerFire : MonoBehaviour
 				
 				// Puts the player back on the Default layer after a pistol shot, undoing the
 				// Ignore Raycast set before the shot.
-				this.gameObject.layer = 2;
 				this.gameObject.layer = LayerMask.NameToLayer ("Default");
 			}
 		
