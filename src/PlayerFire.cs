@@ -275,7 +275,7 @@ public class PlayerFire : MonoBehaviour
 	
 	public float currentHealth;
 
-	private object startTime;
+	private float startTime;
 
 	private int btnHealthX;
 	private int btnHealthY;
@@ -438,7 +438,6 @@ public class PlayerFire : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool enables = true;
 		GUI.skin = guiSkin;
 		guiSkin.customStyles[2].fontSize = Screen.width/40;
 		guiSkin.customStyles[3].fontSize = Screen.width/10;
@@ -460,7 +459,7 @@ public class PlayerFire : MonoBehaviour
 		GUI.Label(new Rect(SH*0.03f,SH*0.21f,SH*0.2f,SH*0.2f), "Best   : " + PlayerPrefs.GetInt("bestScore"), guiSkin.customStyles[5]); 
 
 		
-		if(SniperEnemyAI.isattack==enables) 
+		if(SniperEnemyAI.isattack) 
 		{
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), bloods);
 			// While the attack flag stays set, this runs every GUI pass and queues a clear 0.2 s
@@ -1227,8 +1226,8 @@ public class PlayerFire : MonoBehaviour
 	public virtual void BuildingFire()
 	{
 		
-		GameObject prefebbuildingFire = (GameObject)Instantiate (prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
-		GameObject prefebbuildingSmoke = (GameObject)Instantiate (prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation);
+		Instantiate (prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
+		Instantiate (prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation);
 		
 	}
 

@@ -279,7 +279,6 @@ public class SniperEnemyAI : MonoBehaviour
 		// Keeps only yaw so the model never tilts toward a higher or lower player.
 		model.eulerAngles = new Vector3 (0, model.eulerAngles.y, 0);
 
-		Vector3 velocity = model.TransformDirection (0, 0, localSpeed);
 				
 		// The flag limits the attack sound to one per two seconds.
 		if (!isZombieHit) {
