@@ -52,7 +52,7 @@ public class gameover : MonoBehaviour {
 					Application.LoadLevel(0);
 			}
 			if(GUI.Button (new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.2f,Screen.height*0.2f), string.Empty,guiskins.customStyles[3])){
-				Application.LoadLevel(3);;
+				Application.LoadLevel(3);
 			}	
 		}
 	}

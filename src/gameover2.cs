@@ -48,7 +48,7 @@ public class gameover2 : MonoBehaviour {
 					Application.LoadLevel(0);
 			}
 			if(GUI.Button (new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.2f,Screen.height*0.2f), string.Empty,guiskins.customStyles[3])){
-				Application.LoadLevel(5);;
+				Application.LoadLevel(5);
 				}
 		}
 	}

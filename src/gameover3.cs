@@ -49,7 +49,7 @@ public class gameover3 : MonoBehaviour {
 					Application.LoadLevel(0);
 			}
 			if(GUI.Button (new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.2f,Screen.height*0.2f), string.Empty,guiskins.customStyles[3])){
-				Application.LoadLevel(6);;
+				Application.LoadLevel(6);
 			}
 		}
 	}
