@@ -45,7 +45,7 @@ public class SniperEnemyAI : MonoBehaviour
 	
 	private float bulletSpeed = 10f;
 	
-	private int stopMiniTankFireing;
+	private int nextBurstTime;
 	
 	private int countBullets;
 	
@@ -261,7 +261,7 @@ public class SniperEnemyAI : MonoBehaviour
 		
 		Invoke("Spark",.5f);
 		
-		if (Time.time > stopMiniTankFireing){
+		if (Time.time > nextBurstTime){
 			Invoke("BulletFire",0);	
 		}
 		
@@ -351,7 +351,7 @@ public class SniperEnemyAI : MonoBehaviour
 			countBullets = 0;
 			// Cast to int truncates, so the pause after a burst is two to three seconds: at
 			// Time.time 12.7 firing resumes after 15, 2.3 seconds later.
-			stopMiniTankFireing = (int)(3+Time.time);
+			nextBurstTime = (int)(3+Time.time);
 			isMachineFire = false;
 		}
 }
